@@ -19,4 +19,8 @@ namespace SharedEngine.Input
         DragIn  = 2,
         DragInOut  = 3           
     }
+
+    public class Touchable : MonoBehaviour
+    {
+    }
 }
