@@ -37,12 +37,11 @@ namespace SharedEngine.Example
             bool failed = false;
             bool Readable(WWW www)
             {
-                if (www.error != null)
-                {
-                    Console.Error.WriteLine(www.error);
-                    failed = true;
-                }
-                return www.error == null;
+                if (www.error == null)
+                    return true;
+                Console.Error.WriteLine(www.error);
+                failed = true;
+                return false;
             }
 
             StringTable stringTable = null;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
@@ -25,7 +27,7 @@ namespace SharedEngine.Tests
             font.Materials = new Material[] { new Material(), new Material() };
         }
 
-        static string Join<T>(T[] values, System.Func<T, string> format)
+        static string Join<T>(IEnumerable<T> values, Func<T, string> format)
         {
             return string.Join(" ", values.Select(format));
         }
@@ -50,9 +52,9 @@ namespace SharedEngine.Tests
             Assert.Equal("1,-5 5,-5 1,1 5,1 10,-6 13,-6 10,0 13,0 0,-16 3,-16 0,-10 3,-10 5,-15 9,-15 5,-9 9,-9",
                 Join(mesh.vertices, v => v.x + "," + v.y));
             Assert.Equal("0.10,0.50 0.20,0.50 0.10,0.75 0.20,0.75 0.50,0.75 0.75,0.75 0.50,1.00 0.75,1.00",
-                Join(mesh.uv.Take(8).ToArray(), v => v.x.ToString("F2") + "," + v.y.ToString("F2")));
+                Join(mesh.uv.Take(8), v => v.x.ToString("F2") + "," + v.y.ToString("F2")));
             Assert.Equal("1.00,1.00,1.00 1.00,1.00,1.00 1.00,1.00,1.00 1.00,0.50,0.00",
-                Join(mesh.colors.Where((c, index) => index % 4 == 0).ToArray(), c => c.r.ToString("F2") + "," + c.g.ToString("F2") + "," + c.b.ToString("F2")));
+                Join(mesh.colors.Where((c, index) => index % 4 == 0), c => c.r.ToString("F2") + "," + c.g.ToString("F2") + "," + c.b.ToString("F2")));
             Assert.Equal(new[] { 0, 2, 1, 1, 2, 3, 12, 14, 13, 13, 14, 15 }, mesh.GetTriangles(0));
             Assert.Equal(new[] { 4, 6, 5, 5, 6, 7, 8, 10, 9, 9, 10, 11 }, mesh.GetTriangles(1));
         }
