@@ -37,7 +37,8 @@ namespace SharedEngine.Tests
             Assert.Equal(6, loaded.Count);
             for (int index = 0; index < 6; ++index)
                 Assert.Equal("file " + index, loaded[Path.Combine(folder, index + ".xml")]);
-            Assert.All(loadedPerUpdate, count => Assert.InRange(count, 0, 5));
+            // Five start on the second update and the sixth on the third; none runs again.
+            Assert.Equal(new[] { 0, 5, 1 }, loadedPerUpdate);
         }
     }
 }

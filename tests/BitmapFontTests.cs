@@ -41,6 +41,10 @@ namespace SharedEngine.Tests
             Assert.Equal(2, mesh.subMeshCount);
             Assert.Equal(new[] { 0, 2, 1, 1, 2, 3 }, mesh.GetTriangles(0));
             Assert.Equal(new[] { 4, 6, 5, 5, 6, 7 }, mesh.GetTriangles(1));
+
+            // At scale 2 the left bearing of 1 doubles as the width does.
+            mesh = font.CreateTextMesh("A", 10, 2.0f, TextAlignType.Left);
+            Assert.Equal("2 10", mesh.vertices[0].x + " " + mesh.vertices[1].x);
         }
 
         [Fact]
@@ -57,6 +61,16 @@ namespace SharedEngine.Tests
                 Join(mesh.colors.Where((c, index) => index % 4 == 0), c => c.r.ToString("F2") + "," + c.g.ToString("F2") + "," + c.b.ToString("F2")));
             Assert.Equal(new[] { 0, 2, 1, 1, 2, 3, 12, 14, 13, 13, 14, 15 }, mesh.GetTriangles(0));
             Assert.Equal(new[] { 4, 6, 5, 5, 6, 7, 8, 10, 9, 9, 10, 11 }, mesh.GetTriangles(1));
+        }
+
+        [Fact]
+        public void DrawsAHashThatOpensNoTagAndATrailingBackslashAsGlyphs()
+        {
+            // Neither '#', a non-hex tag, a short tag nor '\' is in the table, so only A is drawn, still white.
+            Mesh mesh = font.CreateTextMesh("#GG8000#A#12\\", 10, 1.0f, TextAlignType.Left);
+
+            Assert.Equal(4, mesh.vertices.Length);
+            Assert.Equal(Color.white.g, mesh.colors[0].g);
         }
     }
 }

@@ -27,6 +27,7 @@ namespace SharedEngine.Tests
         public void GivesStringByIdAndByNameWithSize()
         {
             Assert.Equal("A", StringTable.GetString(101));
+            Assert.Equal("", StringTable.GetString(999));
 
             int size = 7;
             string text = "kept";

@@ -44,6 +44,8 @@ namespace SharedEngine.DataTable
         public static string GetString(int id)
         {
             StringProperty strProperty = GetProperty(id) as StringProperty;
+            if (strProperty == null)
+                return "";
 
             return GetString(strProperty);
         }

@@ -23,19 +23,13 @@ namespace SharedEngine.Resource
             m_callback = callback;
         }
 
-        public bool IsProcessing
-        {
-            get { return m_www != null; }
-        }
-
         public bool IsDone
         {
             get { return m_isDone; }
         }
 
         /// <summary>
-        /// The first call starts the load. A call after IsDone does nothing, since the manager can
-        /// hold one loader twice.
+        /// The first call starts the load. A call after IsDone does nothing.
         /// </summary>
         public void Process()
         {

@@ -82,9 +82,8 @@ namespace SharedEngine.Resource
                 s_processingList.Add(loader); 
             }
 
-            // An entry leaves the reserve list only when IsProcessing reports true, not when it is
-            // added above.
-            s_reserveList.RemoveAll(rhs => rhs.IsProcessing);
+            // An entry leaves the reserve list as soon as it is added above.
+            s_reserveList.RemoveAll(rhs => s_processingList.Contains(rhs));
         }
     }
 }

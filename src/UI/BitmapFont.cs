@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Shared.Debug;
 using UnityEngine;
 
@@ -79,9 +80,9 @@ namespace SharedEngine.UI
                 }
 
                 // Only the two-character sequence backslash + n breaks the line. It drops the pen
-                // by size * scale and returns x to 0. Any other backslash falls through and is
-                // drawn as a normal glyph.
-                if (c == '\\')
+                // by size * scale and returns x to 0. Any other backslash, the last character
+                // included, falls through and is drawn as a normal glyph.
+                if (c == '\\' && ch + 1 < text.Length)
                 {
                     string nextLine = text.Substring(ch, 2);
                     if (nextLine == @"\n")
@@ -93,8 +94,10 @@ namespace SharedEngine.UI
                     }
                 }
 
+                // A '#' that opens no full tag of six hex digits falls through and is drawn as a
+                // normal glyph.
                 //color
-                if (c == '#')
+                if (c == '#' && ch + 8 <= text.Length && IsColorTag(text.Substring(ch, 8)))
                 {
                     // Takes '#' and the next seven characters, removes any '#' among them, and
                     // reads the first six that remain as RRGGBB. For example, "#FF8000#" gives r
@@ -143,7 +146,7 @@ namespace SharedEngine.UI
                 triangles.Add(count + 2);
                 triangles.Add(count + 3);
 
-                float left = pos.x + glyph.Left;
+                float left = pos.x + glyph.Left * scale;
                 float right = left + (glyph.GlyphWidth * scale);
 
                 // Example: height 20, Top 15 and scale 1 put the top edge 5 above pos.y and the
@@ -190,5 +193,14 @@ namespace SharedEngine.UI
             return mesh;
         }
   
+        /// <summary>
+        /// True when six hex digits lead what remains of the tag once every '#' is removed.
+        /// </summary>
+        static bool IsColorTag(string tag)
+        {
+            int rgb;
+            tag = tag.Replace("#", "");
+            return tag.Length >= 6 && int.TryParse(tag.Substring(0, 6), NumberStyles.AllowHexSpecifier, null, out rgb);
+        }
     }
 }
