@@ -29,13 +29,10 @@ namespace SharedEngine.Resource
         }
 
         /// <summary>
-        /// The first call starts the load. A call after IsDone does nothing.
+        /// The first call starts the load.
         /// </summary>
         public void Process()
         {
-            if (m_isDone)
-                return;
-
             if (m_www == null)
                 m_www = new WWW(m_key);
 
