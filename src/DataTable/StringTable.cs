@@ -1,11 +1,10 @@
 using System.Xml.Serialization;
 using Shared.Table;
 using Shared.Debug;
+using SharedEngine.Config;
 
 namespace SharedEngine.DataTable
 {
-    using Language = Config.LanguageType;
-
     [XmlRoot("String")]    
     public class StringProperty : BaseProperty
     {   
@@ -43,7 +42,7 @@ namespace SharedEngine.DataTable
 
         public static string GetString(int id)
         {
-            StringProperty strProperty = GetProperty(id) as StringProperty;
+            StringProperty strProperty = GetProperty(id);
             if (strProperty == null)
                 return "";
 
@@ -55,7 +54,7 @@ namespace SharedEngine.DataTable
         /// </summary>
         public static void GetString(string name, ref int stringSize, ref string text)
         {
-            StringProperty strProperty = GetProperty(name) as StringProperty;
+            StringProperty strProperty = GetProperty(name);
             if (strProperty == null)
                 return;
 
@@ -68,7 +67,7 @@ namespace SharedEngine.DataTable
         /// </summary>
         public static void GetString(int id, ref int stringSize, ref string text)
         {
-            StringProperty strProperty = GetProperty(id) as StringProperty;
+            StringProperty strProperty = GetProperty(id);
             if (strProperty == null)
                 return;
 
@@ -83,12 +82,12 @@ namespace SharedEngine.DataTable
         {
             string outString = "";
 
-            switch (SharedEngine.Config.Language.Type)
+            switch (Language.Type)
             {
-                case Language.Korean:   outString = stringProperty.Korean;   break;
-                case Language.Japanese: outString = stringProperty.Japanese; break;
-                case Language.Chinese:  outString = stringProperty.Chinese;  break;
-                default:                outString = stringProperty.English;  break;
+                case LanguageType.Korean:   outString = stringProperty.Korean;   break;
+                case LanguageType.Japanese: outString = stringProperty.Japanese; break;
+                case LanguageType.Chinese:  outString = stringProperty.Chinese;  break;
+                default:                    outString = stringProperty.English;  break;
             };
 
             // The literal "None" marks an absent parameter. Parameter2 is used only when
@@ -96,16 +95,16 @@ namespace SharedEngine.DataTable
             // that fill {0} and {1}. A missing key inserts the text "None".
             if (stringProperty.Parameter1 != "None" && stringProperty.Parameter2 !="None")
             {
-                string paramter1 = StringMap.GetString(stringProperty.Parameter1);
-                string paramter2 = StringMap.GetString(stringProperty.Parameter2);
+                string parameter1 = StringMap.GetString(stringProperty.Parameter1);
+                string parameter2 = StringMap.GetString(stringProperty.Parameter2);
 
-                outString = string.Format(outString, paramter1, paramter2);
+                outString = string.Format(outString, parameter1, parameter2);
             }
             else if (stringProperty.Parameter1 != "None")
             {
-                string paramter1 = StringMap.GetString(stringProperty.Parameter1);
+                string parameter1 = StringMap.GetString(stringProperty.Parameter1);
 
-                outString = string.Format(outString, paramter1);
+                outString = string.Format(outString, parameter1);
             }
 
             // Every lookup is logged.
