@@ -23,10 +23,8 @@ namespace SharedEngine.Resource
         {
             get
             {
-                int reserveCount = s_reserveList.Count;
-                if (reserveCount == 0)
-                    return
-                        0 == s_processingList.Count;
+                if (s_reserveList.Count == 0)
+                    return 0 == s_processingList.Count;
 
                 return false;
             }
@@ -64,7 +62,7 @@ namespace SharedEngine.Resource
                 loader.Process();
 
             // Finished loaders are removed only after every loader has had its Process call.
-            s_processingList.RemoveAll(rhs => rhs.IsDone);
+            s_processingList.RemoveAll(loader => loader.IsDone);
         }
 
         private static void ProcessToReserve()
@@ -72,18 +70,17 @@ namespace SharedEngine.Resource
             if (s_reserveList.Count == 0)
                 return;
 
-            // Promotes reserved loaders in list order until five are running.
+            // Promotes reserved loaders in list order until s_processCount are running.
             for (int i = 0; i < s_reserveList.Count; ++i)
             {
                 if (s_processCount <= s_processingList.Count)
                     break;
 
-                AssetBundleLoader loader = s_reserveList[i];
-                s_processingList.Add(loader); 
+                s_processingList.Add(s_reserveList[i]);
             }
 
             // An entry leaves the reserve list as soon as it is added above.
-            s_reserveList.RemoveAll(rhs => s_processingList.Contains(rhs));
+            s_reserveList.RemoveAll(loader => s_processingList.Contains(loader));
         }
     }
 }
