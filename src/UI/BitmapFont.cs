@@ -106,13 +106,9 @@ namespace SharedEngine.UI
                     string newColor = text.Substring(ch, 8);
                     newColor = newColor.Replace("#", "");
 
-                    string R = newColor.Substring(0, 2);
-                    string G = newColor.Substring(2, 2);
-                    string B = newColor.Substring(4, 2);
-                    
-                    color.r = Convert.ToInt32(R, 16) / 255.0f;
-                    color.g = Convert.ToInt32(G, 16) / 255.0f;
-                    color.b = Convert.ToInt32(B, 16) / 255.0f;
+                    color.r = Convert.ToInt32(newColor.Substring(0, 2), 16) / 255.0f;
+                    color.g = Convert.ToInt32(newColor.Substring(2, 2), 16) / 255.0f;
+                    color.b = Convert.ToInt32(newColor.Substring(4, 2), 16) / 255.0f;
                     // Together with the loop's increment, this skips the whole eight-character
                     // tag.
                     ch = ch + 7;
@@ -121,9 +117,9 @@ namespace SharedEngine.UI
                 
                 // This is a linear search per character, and the first match wins if the table
                 // holds duplicates.
-                FontGlyph glyph = glyphList.LetterList.Find(rhs => 
+                FontGlyph glyph = glyphList.LetterList.Find(letter => 
                 {
-                    return rhs.utf8Code[0] == c && rhs.FontSize == size;
+                    return letter.utf8Code[0] == c && letter.FontSize == size;
                 });
                 
                 // A missing glyph is logged and skipped, and the pen does not advance.
@@ -159,18 +155,13 @@ namespace SharedEngine.UI
                 vertices.Add(new Vector2(left, top));
                 vertices.Add(new Vector2(right, top));
 
-                pos.x += (glyph.Advance) * scale;
-
-                float uvLeft = glyph.UVLeft;
-                float uvTop = glyph.UVTop;
-                float uvRight = glyph.UVRight;
-                float uvBottom = glyph.UVBottom;
+                pos.x += glyph.Advance * scale;
 
                 // V is flipped with 1 - v to suit Unity's bottom-up texture coordinates.
-                uvs.Add(new Vector2(uvLeft , 1.0f - uvBottom));
-                uvs.Add(new Vector2(uvRight, 1.0f - uvBottom));
-                uvs.Add(new Vector2(uvLeft, 1.0f - uvTop));
-                uvs.Add(new Vector2(uvRight, 1.0f - uvTop));
+                uvs.Add(new Vector2(glyph.UVLeft, 1.0f - glyph.UVBottom));
+                uvs.Add(new Vector2(glyph.UVRight, 1.0f - glyph.UVBottom));
+                uvs.Add(new Vector2(glyph.UVLeft, 1.0f - glyph.UVTop));
+                uvs.Add(new Vector2(glyph.UVRight, 1.0f - glyph.UVTop));
 
                 colors.Add(color);
                 colors.Add(color);
