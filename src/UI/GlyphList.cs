@@ -40,7 +40,7 @@ namespace SharedEngine.UI
         public float uvTop;
         public float uvBottom;
   
-        #region XmlSeialize
+        #region XmlSerialize
 
         [XmlAttribute("Code")]
         public int Code

@@ -93,7 +93,7 @@ namespace SharedEngine.UI {
                 return;
             }
 
-            // set verticies;
+            // set vertices
             vertices[0] = new Vector3(xMin, yMin, 0.0f);
             vertices[1] = new Vector3(xMax, yMin, 0.0f);
             vertices[2] = new Vector3(xMin, yMax, 0.0f);
