@@ -23,9 +23,9 @@ namespace SharedEngine.UI {
         /// </summary>
         private bool isGenerated;
 
-        private Vector3[] vertices = new Vector3[4];
-        private Vector2[] uvs = new Vector2[4];
-        private Color[] colors = new Color[4];
+        private Vector3[] vertices = new Vector3[(int)VertexPosition.QuadVertexCount];
+        private Vector2[] uvs = new Vector2[(int)VertexPosition.QuadVertexCount];
+        private Color[] colors = new Color[(int)VertexPosition.QuadVertexCount];
 
         /// <summary>
         /// Takes the min corner, then the max corner.
